@@ -1,0 +1,49 @@
+using Microsoft.VisualBasic;
+using System;
+using System.Diagnostics;
+using System.IO;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace SOLROTIA.StartupHelper
+{
+    [StandardModule]
+    internal static class LaunchProgram
+    {
+        public static readonly string APPDATA_PATH = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\DPS\StartupHelper\";
+        private static readonly string LogFile = LaunchProgram.APPDATA_PATH + "SOLROTIA.StartupHelper.Log";
+
+        [STAThread]
+        public static int Main(string[] cmdLineArgs)
+        {
+            int num;
+            try
+            {
+                if (cmdLineArgs.Length > 0)
+                {
+                    string str1 = cmdLineArgs[0];
+                    string str2 = "";
+                    if (cmdLineArgs.Length > 1)
+                        str2 = string.Join(" ", cmdLineArgs, 1, checked (cmdLineArgs.Length - 1));
+                    Process process = new Process();
+                    process.StartInfo.FileName = str1;
+                    process.StartInfo.Arguments = str2;
+                    process.Start();
+                }
+                num = 0;
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                if (!Directory.Exists(LaunchProgram.APPDATA_PATH))
+                    Directory.CreateDirectory(LaunchProgram.APPDATA_PATH);
+                StreamWriter textWriter = File.CreateText(LaunchProgram.LogFile);
+                string str = "\"" + string.Join("\", \"", cmdLineArgs) + "\"";
+                textWriter.WriteLine("[" + Conversions.ToString(DateAndTime.Now) + "] Error (with CommandLineArgs = " + str + "):\r\n" + ex.ToString());
+                textWriter.Close();
+                num = -1;
+                ProjectData.ClearProjectError();
+            }
+            return num;
+        }        
+    }
+}
