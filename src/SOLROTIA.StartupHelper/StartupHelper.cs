@@ -21,12 +21,10 @@ namespace SOLROTIA.StartupHelper
                 if (cmdLineArgs.Length > 0)
                 {
                     string str1 = cmdLineArgs[0];
-                    string str2 = "";
-                    if (cmdLineArgs.Length > 1)
-                        str2 = string.Join(" ", cmdLineArgs, 1, checked (cmdLineArgs.Length - 1));
                     Process process = new Process();
                     process.StartInfo.FileName = str1;
-                    process.StartInfo.Arguments = str2;
+                    for (int index = 1; index < cmdLineArgs.Length; index++)
+                        process.StartInfo.ArgumentList.Add(cmdLineArgs[index]);
                     process.Start();
                 }
                 num = 0;

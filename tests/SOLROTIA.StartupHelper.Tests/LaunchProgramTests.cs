@@ -10,7 +10,7 @@ namespace SOLROTIA.StartupHelper.Tests
         public void StartsTheProgramWithTheOtherArguments()
         {
             string source = Path.GetTempFileName();
-            string target = source + ".copy";
+            string target = source + " copy";
             File.WriteAllText(source, "launched");
             Assert.Equal(0, LaunchProgram.Main(new[] { "cp", source, target }));
             for (int i = 0; i < 100 && !(File.Exists(target) && File.ReadAllText(target) == "launched"); i++)
