@@ -20,9 +20,8 @@ namespace SOLROTIA.StartupHelper
             {
                 if (cmdLineArgs.Length > 0)
                 {
-                    string str1 = cmdLineArgs[0];
                     Process process = new Process();
-                    process.StartInfo.FileName = str1;
+                    process.StartInfo.FileName = cmdLineArgs[0];
                     for (int index = 1; index < cmdLineArgs.Length; index++)
                         process.StartInfo.ArgumentList.Add(cmdLineArgs[index]);
                     process.Start();
