@@ -15,7 +15,7 @@ namespace SOLROTIA.StartupHelper
         [STAThread]
         public static int Main(string[] cmdLineArgs)
         {
-            int num;
+            int exitCode;
             try
             {
                 if (cmdLineArgs.Length > 0)
@@ -26,7 +26,7 @@ namespace SOLROTIA.StartupHelper
                         process.StartInfo.ArgumentList.Add(cmdLineArgs[index]);
                     process.Start();
                 }
-                num = 0;
+                exitCode = 0;
             }
             catch (Exception ex)
             {
@@ -37,10 +37,10 @@ namespace SOLROTIA.StartupHelper
                 string str = "\"" + string.Join("\", \"", cmdLineArgs) + "\"";
                 textWriter.WriteLine("[" + Conversions.ToString(DateAndTime.Now) + "] Error (with CommandLineArgs = " + str + "):\r\n" + ex.ToString());
                 textWriter.Close();
-                num = -1;
+                exitCode = -1;
                 ProjectData.ClearProjectError();
             }
-            return num;
+            return exitCode;
         }        
     }
 }
