@@ -34,8 +34,8 @@ namespace SOLROTIA.StartupHelper
                 if (!Directory.Exists(LaunchProgram.APPDATA_PATH))
                     Directory.CreateDirectory(LaunchProgram.APPDATA_PATH);
                 StreamWriter textWriter = File.CreateText(LaunchProgram.LogFile);
-                string str = "\"" + string.Join("\", \"", cmdLineArgs) + "\"";
-                textWriter.WriteLine("[" + Conversions.ToString(DateAndTime.Now) + "] Error (with CommandLineArgs = " + str + "):\r\n" + ex.ToString());
+                string quotedArgs = "\"" + string.Join("\", \"", cmdLineArgs) + "\"";
+                textWriter.WriteLine("[" + Conversions.ToString(DateAndTime.Now) + "] Error (with CommandLineArgs = " + quotedArgs + "):\r\n" + ex.ToString());
                 textWriter.Close();
                 exitCode = -1;
                 ProjectData.ClearProjectError();
